@@ -1,0 +1,88 @@
+using UnityEngine;
+
+public class CameraMovement : MonoBehaviour {
+
+    public GameObject cam;
+    private float xx, yy, zz, xx1, yy1, zz1;
+    private int speed;
+    public bool a, b, c, d;
+    private float step;
+    // Use this for initialization
+    void Start () {
+        speed = 3;
+        xx = cam.transform.localPosition.x;
+        yy = cam.transform.localPosition.y;
+        zz = cam.transform.localPosition.z;
+        // These read the quaternion's raw x, y and z components, not Euler angles, yet they are
+        // later passed to Quaternion.Euler.
+        xx1 = cam.transform.rotation.x;
+        yy1 = cam.transform.rotation.y;
+        zz1 = cam.transform.rotation.z;
+        
+    }
+	private void Update()
+    {
+        if (a == false)
+        {
+            // Moves at 3 units per second whatever the frame rate.
+            step = speed * Time.deltaTime;
+            
+            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(276.5f, yy, zz), step);
+            // Exact Vector3 equality works here because MoveTowards returns the target itself once
+            // the step reaches it.
+            if(cam.transform.position == new Vector3(276.5f, yy, zz))
+            {
+                a = true;
+            }
+        }
+        // The tour runs as flags a, b, c and d, each leg switching on the next one; the flags stay
+        // set, so earlier blocks keep running too.
+        if (a == true && b == false)
+        {
+            cam.transform.rotation = Quaternion.Euler(xx1, 180, zz1);
+            b = true;
+        }
+        if (b == true)
+        {
+            step = speed * Time.deltaTime;
+            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(276.5f, yy, -161.25f), step);
+            if (cam.transform.position == new Vector3(276.5f, yy, -161.25f))
+            {
+                c = true;
+            }
+        }
+        if (c == true)
+        {
+            cam.transform.rotation = Quaternion.Euler(xx1, 270, zz1);
+            d = true;
+        }
+        if (d == true)
+        {
+            step = speed * Time.deltaTime;
+            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(-17.27f, yy, -161.25f), step);
+            // The reset fires only when the camera reaches this point, which differs from the
+            // MoveTowards target of this leg.
+            if (cam.transform.position == new Vector3(60f, yy, zz))
+            {
+                a = false;
+                b = false;
+                c = false;
+                d = false;
+
+                cam.transform.rotation = Quaternion.Euler(0, 90, 0);
+                cam.transform.position = new Vector3(-17.27f, -7.23f, 114.51f);
+            }
+        }
+        
+        
+    }
+
+    public void Btn_ResetCamera()
+    {
+        a = false;
+        b = false;
+        c = false;
+        d = false;
+        
+    }
+}
