@@ -35,14 +35,14 @@ public class CameraMovement : MonoBehaviour {
                 a = true;
             }
         }
-        // The tour runs as flags a, b, c and d, each leg switching on the next one; the flags stay
-        // set, so earlier blocks keep running too.
+        // The tour runs as flags a, b, c and d, each leg switching on the next one; each leg's
+        // block runs only until the next leg has begun.
         if (a == true && b == false)
         {
             cam.transform.rotation = Quaternion.Euler(xx1, 180, zz1);
             b = true;
         }
-        if (b == true)
+        if (b == true && c == false)
         {
             step = speed * Time.deltaTime;
             cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(276.5f, yy, -161.25f), step);
@@ -60,9 +60,8 @@ public class CameraMovement : MonoBehaviour {
         {
             step = speed * Time.deltaTime;
             cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(-17.27f, yy, -161.25f), step);
-            // The reset fires only when the camera reaches this point, which differs from the
-            // MoveTowards target of this leg.
-            if (cam.transform.position == new Vector3(60f, yy, zz))
+            // The reset fires when the camera reaches this leg's target.
+            if (cam.transform.position == new Vector3(-17.27f, yy, -161.25f))
             {
                 a = false;
                 b = false;
