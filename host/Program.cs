@@ -37,7 +37,7 @@ public static class Program
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var target = words.Length > 1 ? GameObject.Find(words[1]) : null;
-        float[] numbers = words.Skip(1).Select(w => float.TryParse(w, out var n) ? n : float.NaN).ToArray();
+        float[] numbers = words.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var n) ? n : float.NaN).ToArray();
         switch (words.FirstOrDefault())
         {
             case "show" when words.Length == 1:

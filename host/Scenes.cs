@@ -51,6 +51,7 @@ public static class Scenes
                 field.SetValue(game, new GameObject(field.Name));
             else if (field.FieldType == typeof(Text))
                 field.SetValue(game, new GameObject(field.Name).AddComponent<Text>());
+        // As the scene shows them before any script runs: the quit panel hidden, the countdown at its start.
         game.QuitPanel.SetActive(false);
         game.CountdownText.text = "20";
         game.UnknownWeightGO.AddComponent<Rigidbody>();

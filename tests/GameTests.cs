@@ -15,6 +15,7 @@ public class GameTests
 {
     public GameTests() => Scenes.Register();
 
+    /// <summary>Loads the scene, sets the statics, then runs the scene's first frame, where Start runs.</summary>
     static SeeSawControlls Load(string scene, string game, int level = 1, int lives = 5)
     {
         Application.LoadLevel(scene);
