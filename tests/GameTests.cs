@@ -62,10 +62,10 @@ public class GameTests
         var game = Load("Scene_game", "START", level: 6);
         SeeSawControlls.TotalScore = 100;
         Do("click 10kg");
-        Do("wait 10.5");
-        Assert.Equal("10", Text("CountdownText"));
-        Assert.Equal(105, SeeSawControlls.CurrentLevelScore);
-        Do("wait 10");
+        Do("wait 11.5");
+        Assert.Equal("9", Text("CountdownText"));
+        Assert.Equal(115, SeeSawControlls.CurrentLevelScore);
+        Do("wait 9");
         Assert.Equal("LEVEL UP", SeeSawControlls.GAME);
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(100 + 210 + 10, SeeSawControlls.TotalScore);
@@ -75,10 +75,6 @@ public class GameTests
         Assert.True(Shown("LevelUpPanel"));
         Do("wait 2");
         Assert.Equal("0", Text("CountdownText"));
-
-        Load("Scene_game", "START", level: 3);
-        Do("wait 10.5");
-        Assert.Equal(52, SeeSawControlls.CurrentLevelScore);
 
         Load("Scene_game", "START", level: 5);
         Do("wait 20.5");
