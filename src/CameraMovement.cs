@@ -13,11 +13,10 @@ public class CameraMovement : MonoBehaviour {
         xx = cam.transform.localPosition.x;
         yy = cam.transform.localPosition.y;
         zz = cam.transform.localPosition.z;
-        // These read the quaternion's raw x, y and z components, not Euler angles, yet they are
-        // later passed to Quaternion.Euler.
-        xx1 = cam.transform.rotation.x;
-        yy1 = cam.transform.rotation.y;
-        zz1 = cam.transform.rotation.z;
+        // The starting tilt, as the Euler angles that are later passed to Quaternion.Euler.
+        xx1 = cam.transform.eulerAngles.x;
+        yy1 = cam.transform.eulerAngles.y;
+        zz1 = cam.transform.eulerAngles.z;
         
     }
 	private void Update()

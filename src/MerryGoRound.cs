@@ -7,10 +7,10 @@ public class MerryGoRound : MonoBehaviour {
     // Use this for initialization
     void Start () {
  
-        // These are the quaternion's raw components, and they are later used as Euler angles.
-        xx = MGR_Circle.transform.rotation.x;
-        yy = MGR_Circle.transform.rotation.y;
-        zz = MGR_Circle.transform.rotation.z;
+        // The placed orientation, as the Euler angles that Update passes to Quaternion.Euler.
+        xx = MGR_Circle.transform.eulerAngles.x;
+        yy = MGR_Circle.transform.eulerAngles.y;
+        zz = MGR_Circle.transform.eulerAngles.z;
     }
 	
 	// Update is called once per frame

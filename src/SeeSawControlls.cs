@@ -519,10 +519,13 @@ public class SeeSawControlls : MonoBehaviour {
 
     public void Btn_RestartLevelFromStart() {
         WeightsPositionResetting();
-        // Level_setting is not called, so the hidden mass and BonusScore keep their current
-        // values.
+        // Level_setting stands the level's bottles up again with their full bonus; the hidden mass
+        // keeps its current value.
         BottlesReset();
         Btn_LevelInit();
+        float mass = UnknownWeightGO.GetComponent<Rigidbody>().mass;
+        Level_setting();
+        UnknownWeightGO.GetComponent<Rigidbody>().mass = mass;
     }
 
     public void Btn_MainMenu() {

@@ -193,10 +193,15 @@ public class GameTests
 
         Do("wait 2.5");
         Do("click 20kg");
+        Do("tilt Bottle0 80 0 0");
+        var mass = GameObject.Find("UnknownWeightGO").GetComponent<Rigidbody>().mass;
         Do("press Btn_RestartLevelFromStart");
         Assert.Equal(new Vector3(0.01f, 1.11f, -6.57f), Position("20kg"));
         Assert.Equal("20", Text("CountdownText"));
         Assert.Equal(0, SeeSawControlls.CurrentLevelScore);
+        Assert.True(Shown("Bottle0"));
+        Assert.Equal(10, game.BonusScore);
+        Assert.Equal(mass, GameObject.Find("UnknownWeightGO").GetComponent<Rigidbody>().mass);
     }
 
     [Fact]
@@ -315,9 +320,13 @@ public class GameTests
         Assert.InRange(camera.position.x, -17f, 276f);
         Assert.Equal(Quaternion.Euler(0, 90, 0), camera.rotation);
 
-        Load("Scene_start", null);
+        Application.LoadLevel("Scene_start");
+        EngineLoop.Frame(0.02f);
         camera = GameObject.Find("Main Camera").transform;
-        Do("wait 250");
+        camera.rotation = Quaternion.Euler(10, 90, 0);
+        Do("wait 100");
+        Assert.Equal(Quaternion.Euler(10, 180, 0), camera.rotation);
+        Do("wait 150");
         var partWay = camera.position;
         Do("press Btn_ResetCamera");
         Do("wait 1");

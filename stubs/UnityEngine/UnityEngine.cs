@@ -71,6 +71,20 @@ namespace UnityEngine
         public Quaternion rotation = Quaternion.Euler(0, 0, 0);
         public Vector3 localPosition { get => position; set => position = value; }
         public Quaternion localRotation { get => rotation; set => rotation = value; }
+
+        /// <summary>The angles, in degrees from 0 to 360, that Quaternion.Euler takes to give rotation.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                float x = rotation.x, y = rotation.y, z = rotation.z, w = rotation.w;
+                return new Vector3(Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+                    Degrees(MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
+                    Degrees(MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+            }
+        }
+
+        static float Degrees(float radians) => (radians * 180 / MathF.PI + 360) % 360;
     }
 
     public struct Vector3
