@@ -9,137 +9,137 @@ public class WeightOnSeasaw : MonoBehaviour {
 	public AudioClip[] AudioClipArr_Weights; //Grab, letgo.
 
 	/// <summary>
-	/// kk1..kk10 each mark whether the matching weight is lifted. Only the flag for this object's
-	/// own name ever changes.
+	/// Each flag marks whether the weight of that name is lifted. Only the flag for this object's own
+	/// name ever changes.
 	/// </summary>
-	bool kk1=false;
-	bool kk2=false;
-	bool kk3=false;
-	bool kk4=false;
-	bool kk5=false;
-	bool kk6=false;
-	bool kk7=false;
-	bool kk8=false;
-	bool kk9=false;
-	bool kk10=false;
+	bool lifted10kg=false;
+	bool lifted20kg=false;
+	bool lifted30kg=false;
+	bool lifted40kg=false;
+	bool lifted50kg=false;
+	bool lifted60kg=false;
+	bool lifted70kg=false;
+	bool lifted80kg=false;
+	bool lifted90kg=false;
+	bool lifted100kg=false;
 	
 	void Start () 
 	{
-		UsedOrNot ();
+		ClearLiftedFlags ();
 	}
 
-	void UsedOrNot()
+	void ClearLiftedFlags()
 	{
-		kk1 = false;
-		kk2 = false;
-		kk3 = false;
-		kk4 = false;
-		kk5 = false;
-		kk6 = false;
-		kk7 = false;
-		kk8 = false;
-		kk9 = false;
-		kk10 = false;
+		lifted10kg = false;
+		lifted20kg = false;
+		lifted30kg = false;
+		lifted40kg = false;
+		lifted50kg = false;
+		lifted60kg = false;
+		lifted70kg = false;
+		lifted80kg = false;
+		lifted90kg = false;
+		lifted100kg = false;
 	}
 
 	void OnMouseDown()
 	{
 		// Clicks are ignored once the game state is "OVER" or "STOPPED".
 		if (SeeSawControlls.GAME != "OVER" && SeeSawControlls.GAME  != "STOPPED") {
-				if (gameObject.name == "10kg" && kk1 != true) {
+				if (gameObject.name == "10kg" && lifted10kg != true) {
 						// Every weight is lifted to the same spot (1.435, 8, -15), and its
 						// rotation is left unchanged.
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk1 = true;
+						lifted10kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "10kg" && kk1 == true) {
+				} else if (gameObject.name == "10kg" && lifted10kg == true) {
 						// Putting a weight back resets its rotation to (270, 0, 0). It then
 						// returns to its own rest slot, and these slots must match those in
 						// WeightsPositionReset.
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.1f, -5.73f);
-						kk1 = false;
+						lifted10kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "20kg" && kk2 != true) {
+				} else if (gameObject.name == "20kg" && lifted20kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk2 = true;
+						lifted20kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "20kg" && kk2 == true) {
+				} else if (gameObject.name == "20kg" && lifted20kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.11f, -6.57f);
-						kk2 = false;
+						lifted20kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "30kg" && kk3 != true) {
+				} else if (gameObject.name == "30kg" && lifted30kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk3 = true;
+						lifted30kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "30kg" && kk3 == true) {
+				} else if (gameObject.name == "30kg" && lifted30kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.15f, -7.41f);
-						kk3 = false;
+						lifted30kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "40kg" && kk4 != true) {
+				} else if (gameObject.name == "40kg" && lifted40kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk4 = true;
+						lifted40kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "40kg" && kk4 == true) {
+				} else if (gameObject.name == "40kg" && lifted40kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.2f, -8.24f);
-						kk4 = false;
+						lifted40kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "50kg" && kk5 != true) {
+				} else if (gameObject.name == "50kg" && lifted50kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk5 = true;
+						lifted50kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "50kg" && kk5 == true) {
+				} else if (gameObject.name == "50kg" && lifted50kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.22f, -9.15f);
-						kk5 = false;
+						lifted50kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "60kg" && kk6 != true) {
+				} else if (gameObject.name == "60kg" && lifted60kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk6 = true;
+						lifted60kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "60kg" && kk6 == true) {
+				} else if (gameObject.name == "60kg" && lifted60kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.28f, -10.07f);
-						kk6 = false;
+						lifted60kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "70kg" && kk7 != true) {
+				} else if (gameObject.name == "70kg" && lifted70kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk7 = true;
+						lifted70kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "70kg" && kk7 == true) {
+				} else if (gameObject.name == "70kg" && lifted70kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.31f, -11.07f);
-						kk7 = false;
+						lifted70kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "80kg" && kk8 != true) {
+				} else if (gameObject.name == "80kg" && lifted80kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk8 = true;
+						lifted80kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "80kg" && kk8 == true) {
+				} else if (gameObject.name == "80kg" && lifted80kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.33f, -12.23f);
-						kk8 = false;
+						lifted80kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "90kg" && kk9 != true) {
+				} else if (gameObject.name == "90kg" && lifted90kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk9 = true;
+						lifted90kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "90kg" && kk9 == true) {
+				} else if (gameObject.name == "90kg" && lifted90kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.39f, -13.42f);
-						kk9 = false;
+						lifted90kg = false;
 						PlaySound (1);
-				} else if (gameObject.name == "100kg" && kk10 != true) {
+				} else if (gameObject.name == "100kg" && lifted100kg != true) {
 						transform.localPosition = new Vector3 (1.435f, 8, -15);
-						kk10 = true;
+						lifted100kg = true;
 						PlaySound (0);
-				} else if (gameObject.name == "100kg" && kk10 == true) {
+				} else if (gameObject.name == "100kg" && lifted100kg == true) {
 						transform.localRotation = Quaternion.Euler (270, 0, 0);
 						transform.localPosition = new Vector3 (0.01f, 1.42f, -14.77f);
-						kk10 = false;
+						lifted100kg = false;
 						PlaySound (1);
 				}
 		}
@@ -152,7 +152,7 @@ public class WeightOnSeasaw : MonoBehaviour {
 	public void Init()
 	{
 		WeightsPositionReset ();
-		UsedOrNot ();
+		ClearLiftedFlags ();
 	}
 
 	/// <summary>
