@@ -3,20 +3,20 @@ using UnityEngine;
 public class CameraMovement : MonoBehaviour {
 
     public GameObject cam;
-    private float xx, yy, zz, xx1, yy1, zz1;
+    private float startX, startY, startZ, startAngleX, startAngleY, startAngleZ;
     private int speed;
     public bool a, b, c, d;
     private float step;
     // Use this for initialization
     void Start () {
         speed = 3;
-        xx = cam.transform.localPosition.x;
-        yy = cam.transform.localPosition.y;
-        zz = cam.transform.localPosition.z;
+        startX = cam.transform.localPosition.x;
+        startY = cam.transform.localPosition.y;
+        startZ = cam.transform.localPosition.z;
         // The starting tilt, as the Euler angles that are later passed to Quaternion.Euler.
-        xx1 = cam.transform.eulerAngles.x;
-        yy1 = cam.transform.eulerAngles.y;
-        zz1 = cam.transform.eulerAngles.z;
+        startAngleX = cam.transform.eulerAngles.x;
+        startAngleY = cam.transform.eulerAngles.y;
+        startAngleZ = cam.transform.eulerAngles.z;
         
     }
 	private void Update()
@@ -26,10 +26,10 @@ public class CameraMovement : MonoBehaviour {
             // Moves at 3 units per second whatever the frame rate.
             step = speed * Time.deltaTime;
             
-            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(276.5f, yy, zz), step);
+            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(276.5f, startY, startZ), step);
             // Exact Vector3 equality works here because MoveTowards returns the target itself once
             // the step reaches it.
-            if(cam.transform.position == new Vector3(276.5f, yy, zz))
+            if(cam.transform.position == new Vector3(276.5f, startY, startZ))
             {
                 a = true;
             }
@@ -38,29 +38,29 @@ public class CameraMovement : MonoBehaviour {
         // block runs only until the next leg has begun.
         if (a == true && b == false)
         {
-            cam.transform.rotation = Quaternion.Euler(xx1, 180, zz1);
+            cam.transform.rotation = Quaternion.Euler(startAngleX, 180, startAngleZ);
             b = true;
         }
         if (b == true && c == false)
         {
             step = speed * Time.deltaTime;
-            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(276.5f, yy, -161.25f), step);
-            if (cam.transform.position == new Vector3(276.5f, yy, -161.25f))
+            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(276.5f, startY, -161.25f), step);
+            if (cam.transform.position == new Vector3(276.5f, startY, -161.25f))
             {
                 c = true;
             }
         }
         if (c == true)
         {
-            cam.transform.rotation = Quaternion.Euler(xx1, 270, zz1);
+            cam.transform.rotation = Quaternion.Euler(startAngleX, 270, startAngleZ);
             d = true;
         }
         if (d == true)
         {
             step = speed * Time.deltaTime;
-            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(-17.27f, yy, -161.25f), step);
+            cam.transform.position = Vector3.MoveTowards(cam.transform.position, new Vector3(-17.27f, startY, -161.25f), step);
             // The reset fires when the camera reaches this leg's target.
-            if (cam.transform.position == new Vector3(-17.27f, yy, -161.25f))
+            if (cam.transform.position == new Vector3(-17.27f, startY, -161.25f))
             {
                 a = false;
                 b = false;
