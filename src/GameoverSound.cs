@@ -2,17 +2,17 @@ using UnityEngine;
 
 public class GameoverSound : MonoBehaviour {
     public AudioClip GameoverAudio;
-    private int i = 0;
+    private int timesPlayed = 0;
 
     // Update is called once per frame
     void Update () {
 
         // The counter limits the game-over clip to one play per lifetime of this component.
-        if (SeeSawControlls.GAME == "OVER" && i == 0)
+        if (SeeSawControlls.GAME == "OVER" && timesPlayed == 0)
         {
             GetComponent<AudioSource>().clip = GameoverAudio;
             GetComponent<AudioSource>().Play();
-            i += 1;
+            timesPlayed += 1;
         }
 
     }
