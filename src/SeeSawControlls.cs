@@ -81,7 +81,7 @@ public class SeeSawControlls : MonoBehaviour {
                 CountdownText.text = CountdownTimer.ToString();
                 // The score grows with ticks and level. For example, 10 ticks at level 3 give
                 // (int)(10 × 3 × 1.75) = 52, and a full 20-tick round at level 1 gives 35.
-                CurrentLevelScore = (int)((TimeCounter) * LEVEL * 1.75f);
+                CurrentLevelScore = (int)(TimeCounter * LEVEL * 1.75f);
 
                 if (CountdownTimer > 3)
                 {
@@ -914,8 +914,8 @@ public class SeeSawControlls : MonoBehaviour {
     /// <summary>
     /// Mode 1 also blanks the bonus text below level 6, since bottles start at level 6.
     /// </summary>
-    private void UpdateOnScreenText(int num) {
-        switch (num) {
+    private void UpdateOnScreenText(int mode) {
+        switch (mode) {
             case 1:             //Update text on all panels
                 LIVESText.text = LIVES.ToString();
                 LIVESText2.text = LIVES.ToString();
